@@ -10,7 +10,7 @@ public static class Scenes {
     public static void Build(string scene) {
         if (scene == "levelSelect") LevelSelect();
         else if (scene == "planet2") Planet2();
-        else Console.WriteLine(scene + ": this scene has no script in this project; the game ends here.");
+        else Console.WriteLine(scene + ": this scene has no script in this project; the game ends here, with levels 1 to " + PlayerPrefs.GetInt("levelCompleted") + " completed.");
     }
 
     static void LevelSelect() {

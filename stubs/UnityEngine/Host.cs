@@ -90,7 +90,7 @@ namespace UnityEngine {
         }
 
         /// <summary>
-        /// Enter and exit, to the scripts on both objects, when a sphere on an object with a Rigidbody
+        /// Exit, then enter, to the scripts on both objects, when a sphere on an object with a Rigidbody
         /// starts or stops overlapping another active sphere, one of the two being a trigger.
         /// </summary>
         static void Triggers() {
@@ -101,8 +101,8 @@ namespace UnityEngine {
                     if (a.gameObject != b.gameObject && (a.isTrigger || b.isTrigger) && !now.Contains((b, a))
                         && (a.transform.position - b.transform.position).sqrMagnitude < (a.radius + b.radius) * (a.radius + b.radius))
                         now.Add((a, b));
-            foreach (var (a, b) in now.Except(touching)) Tell(a, b, "OnTriggerEnter");
             foreach (var (a, b) in touching.Except(now)) if (a && b) Tell(a, b, "OnTriggerExit");
+            foreach (var (a, b) in now.Except(touching)) Tell(a, b, "OnTriggerEnter");
             touching = now;
         }
 

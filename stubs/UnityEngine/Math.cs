@@ -61,9 +61,10 @@ namespace UnityEngine {
             }
         }
 
+        /// <summary>Just below 0 reads as a tiny negative angle rather than 360, as in Unity.</summary>
         static float Degrees(double radians) {
-            float d = (float)(radians * 180 / Math.PI % 360);
-            return d < 0 ? d + 360 : d;
+            double d = radians * 180 / Math.PI;
+            return (float)(d < -0.0001 ? d + 360 : d);
         }
     }
 
