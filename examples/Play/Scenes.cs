@@ -82,7 +82,7 @@ public static class Scenes {
         radar.AddComponent<MeshRenderer>();
         var arrow = radar.AddComponent<radarManager>();
         arrow.ChickenList = ennemis.transform;
-        arrow.far = 4;
+        arrow.far = 1;
 
         var game = Make("GameManager");
         var manager = game.AddComponent<GameManager>();
