@@ -47,11 +47,11 @@ namespace UnityEngine {
             SendAll("FixedUpdate");
             Triggers();
             SendAll("Update");
-            foreach (var r in routines.ToArray()) {
-                routines.Remove(r);
-                if (r.owner && r.wake <= time) Step(r.owner, r.routine);
-                else if (r.owner) routines.Add(r);
-            }
+            foreach (var r in routines.ToArray())
+                if (!r.owner || r.wake <= time) {
+                    routines.Remove(r);
+                    if (r.owner) Step(r.owner, r.routine);
+                }
             drawn.Clear();
             SendAll("OnGUI");
             foreach (var o in destroying.ToArray()) DestroyNow(o);
