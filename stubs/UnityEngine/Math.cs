@@ -7,7 +7,6 @@ namespace UnityEngine {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 zero => new Vector3(0, 0, 0);
-        public static Vector3 up => new Vector3(0, 1, 0);
         public float sqrMagnitude => x * x + y * y + z * z;
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -21,7 +20,6 @@ namespace UnityEngine {
             float cos = N.Vector3.Dot(N.Vector3.Normalize(from), N.Vector3.Normalize(to));
             return (float)(Math.Acos(Math.Clamp(cos, -1f, 1f)) * 180 / Math.PI);
         }
-        public override string ToString() { return $"({x:0.00}, {y:0.00}, {z:0.00})"; }
     }
 
     /// <summary>Euler angles are in degrees, applied Z, then X, then Y, as in Unity.</summary>
