@@ -13,8 +13,7 @@ public class PlanetRotationAvailableTrigger : MonoBehaviour {
             }
         }
         if (go.gameObject.CompareTag("wall")) GameManager.overLimit();
-        // Every entering collider overwrites the flag, so entering anything else clears it.
-        GameManager.IsRotateAvailable = go.gameObject.CompareTag("rotateCollider");
+        if (go.gameObject.CompareTag("rotateCollider")) GameManager.IsRotateAvailable = true;
     }
 
     void OnTriggerExit(Collider go) {

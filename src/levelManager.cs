@@ -82,11 +82,11 @@ public class levelManager : MonoBehaviour {
 
             if (ligne.Length > 0) {
 
-                levelSpeed = float.Parse(ligne[0].Split(',')[0]);
-                levelIncreaseSpeed = float.Parse(ligne[1].Split(',')[0]);
+                levelSpeed = convertToFloat(ligne[0].Split(',')[0]);
+                levelIncreaseSpeed = convertToFloat(ligne[1].Split(',')[0]);
 
-                levelRotationSpeed = float.Parse(ligne[2].Split(',')[0])/2;
-                levelIncreaseRotationSpeed = float.Parse(ligne[3].Split(',')[0]);
+                levelRotationSpeed = convertToFloat(ligne[2].Split(',')[0])/2;
+                levelIncreaseRotationSpeed = convertToFloat(ligne[3].Split(',')[0]);
 
                 Debug.Log (levelSpeed+"+"+ levelIncreaseRotationSpeed);
 
@@ -155,9 +155,9 @@ public class levelManager : MonoBehaviour {
     }
 
 	/// <summary>
-	/// float.Parse uses the device culture, so the decimal separator in the files must match it.
+	/// The files write decimals with a point, whatever the device culture.
 	/// </summary>
 	public static float convertToFloat(string s){
-		return float.Parse (s);
+		return float.Parse (s, System.Globalization.CultureInfo.InvariantCulture);
 	}
 }

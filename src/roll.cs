@@ -139,8 +139,8 @@ public class roll : MonoBehaviour {
     private void Rotate() {
 
         // A turn starts only while the trigger reports IsRotateAvailable. Once started, IsRotating
-        // keeps it going until the heading is within 0.1 degrees.
-        GameManager.IsPlanetRotating = !IsNear(rb.rotation.eulerAngles.y, NextRotationAngle, 0.1f);
+        // keeps it going until the heading is within 0.1 degrees, on either side of 0 or 360.
+        GameManager.IsPlanetRotating = !IsNear(rb.rotation.eulerAngles.y, NextRotationAngle, 0.1f) && !IsNear(rb.rotation.eulerAngles.y, NextRotationAngle + 360, 0.1f);
         if (GameManager.IsPlanetRotating && (GameManager.IsRotateAvailable || IsRotating)) {
             Quaternion desitinationRotation = Quaternion.Euler(rb.rotation.eulerAngles.x, NextRotationAngle, rb.rotation.eulerAngles.z);
             // Closes a fixed fraction of the remaining angle each step. At rotationSpeed 8 with a

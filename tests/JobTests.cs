@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -55,7 +56,13 @@ public class JobTests {
     [Fact]
     public void LevelFilesPlaceHensAndTrapsOnTheGridAndWipeLevelRemovesThem() {
         File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "levels", "level99.txt"), "1.5\n0.1\n16\n0\n-\n\n.,p1,X,,c2,T\n");
+        // A device whose culture writes decimals with a comma, and groups thousands with a point.
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        comma.NumberFormat.NumberGroupSeparator = ".";
+        CultureInfo.CurrentCulture = comma;
         Start(1);
+        Assert.InRange(levelManager.coordVectors[0, 0].sqrMagnitude, 24.5f, 25.5f);
         levelManager.wipeLevel();
         Program.Do("run 1");
         Assert.Empty(Children("ennemis"));
@@ -79,6 +86,7 @@ public class JobTests {
             levelManager.wipeLevel();
             Program.Do("run 1");
         }
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
     }
 
     [Fact]
@@ -104,15 +112,25 @@ public class JobTests {
         Find("Origin").position = new Vector3(0, 7, 0);
         Program.Do("run 1");
         Assert.False(GameManager.startPlaying);
+
+        // A turn toward 0 that comes from the 360 side ends within 0.1 degrees, as from the other side.
+        Start(1);
+        Find("planet").eulerAngles = new Vector3(0, 359.95f, 0);
+        Planet.NextRotationAngle = 0;
+        Program.Do("run 1");
+        Assert.False(GameManager.IsPlanetRotating);
     }
 
     [Fact]
     public void HensTurnAlarmedThenTheFlockToEggsThatBreak() {
         Start(1);
         var hens = Children("ennemis");
+        Bump(Children("planet").First(t => t.gameObject.CompareTag("rotateCollider")));
+        Assert.True(GameManager.IsRotateAvailable);
         Bump(hens[0]);
         Assert.Equal(chickManager.stateType.alert, State(hens[0]));
         Assert.Equal(10, GameManager.score);
+        Assert.True(GameManager.IsRotateAvailable);
         Bump(hens[1]);
         Bump(hens[2]);
         Assert.All(hens, h => Assert.Equal(chickManager.stateType.egg, State(h)));
@@ -187,12 +205,15 @@ public class JobTests {
     }
 
     [Fact]
-    public void HeadingFollowersCopyOrAddThePlanetsHeading() {
+    public void HeadingFollowersFollowThePlanetsHeading() {
         Start(1);
         Assert.Equal(90, Find("player").eulerAngles.y, 2);
-        Assert.Equal(180, Find("sky").eulerAngles.y, 2);
+        Assert.Equal(90, Find("sky").eulerAngles.y, 2);
         Program.Do("run 1");
-        Assert.Equal(270, Find("sky").eulerAngles.y, 2);
+        Assert.Equal(90, Find("sky").eulerAngles.y, 2);
+        Find("planet").eulerAngles = new Vector3(0, 180, 0);
+        Program.Do("run 1");
+        Assert.Equal(180, Find("sky").eulerAngles.y, 2);
     }
 
     [Fact]
