@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class chickManager : MonoBehaviour {
 
 	private Animator animator;
-	new private ParticleSystem particles;
+	private ParticleSystem particles;
 
 	public int group;
 	public bool clever = false;
@@ -59,7 +59,7 @@ public class chickManager : MonoBehaviour {
 		if(state == stateType.egg) {
 			GameManager.AddScore ("egg");
             AudioManager.Play("egg");
-			Destroy (transform.gameObject);
+			Destroy (gameObject);
             
 		}
 
@@ -90,7 +90,7 @@ public class chickManager : MonoBehaviour {
 			if(!clever) {
 				
 				GameManager.AddScore ("poule");
-                AudioManager.Play("chickenHurt" + Mathf.FloorToInt(Random.Range(1,4)));
+                AudioManager.Play("chickenHurt" + Random.Range(1,4));
 
 				this.particles.Play ();				
 			}

@@ -68,7 +68,6 @@ namespace UnityEngine {
 
     public static class Mathf {
         public const float Infinity = float.PositiveInfinity;
-        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
         public static float Round(float f) { return MathF.Round(f); }
     }
 
