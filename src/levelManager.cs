@@ -40,11 +40,11 @@ public class levelManager : MonoBehaviour {
 
     public static void loadCoord() {
 		coordText = Resources.Load (coordPath) as TextAsset;
-		string coordonneesColone1 = coordText.text;
-		if (coordonneesColone1.Length > 0) {
+		string fileText = coordText.text;
+		if (fileText.Length > 0) {
 			// Coordinate file format: rows are split on newlines and cells on '|', and each cell
 			// is "x,y,z". The cell index becomes the first array index.
-			string[] ligne = coordonneesColone1.Split('\n');
+			string[] ligne = fileText.Split('\n');
 
 			if(ligne.Length>0){
 			 for (var i=0; i<ligne.Length; i++){
@@ -71,14 +71,14 @@ public class levelManager : MonoBehaviour {
     public static void loadLevel(int level) {
         currentLevel = level;
         // Level 3 loads the resource "levels/level3".
-        coordText = Resources.Load(levelPath + "" + level) as TextAsset;
-        string coordonneesColone1 = coordText.text;
+        coordText = Resources.Load(levelPath + level) as TextAsset;
+        string fileText = coordText.text;
 
         int x = 0;
         int y = 0;
 
-        if (coordonneesColone1.Length > 0) {
-            string[] ligne = coordonneesColone1.Split('\n');
+        if (fileText.Length > 0) {
+            string[] ligne = fileText.Split('\n');
 
             if (ligne.Length > 0) {
 
@@ -97,19 +97,18 @@ public class levelManager : MonoBehaviour {
                     string[] carreaux = nextL.Split(',');
                     if (carreaux.Length > 0) {
                         for (var j=0; j<carreaux.Length; j++) {
-                            string group = carreaux[j].Trim();
+                            string cell = carreaux[j].Trim();
                             // "T" places a trap. Two or more characters place a chicken: the first
                             // character is its type ('c' means clever) and the second is a
                             // single-digit group. A non-digit there throws.
-                            if(group=="T") InstantiateTrap(x,y);
-                            if(group.Length>1) {
-                                string g = group[1] + "";
-                                int numGroup = int.Parse(g);
-                                InstantiatePoule(x,y,numGroup,group[0]);
+                            if(cell=="T") InstantiateTrap(x,y);
+                            if(cell.Length>1) {
+                                int numGroup = int.Parse(cell[1].ToString());
+                                InstantiatePoule(x,y,numGroup,cell[0]);
                             }
                             // "X" and empty cells take no column. Every other cell, including "T",
                             // moves to the next column.
-                            if(group!="X" && group!=string.Empty) x++;
+                            if(cell!="X" && cell!=string.Empty) x++;
                         }
                     }
                 }
@@ -120,11 +119,11 @@ public class levelManager : MonoBehaviour {
     public static void wipeLevel() {
         // Destroy takes effect at the end of the frame, so the children stay in place while they
         // are enumerated.
-        foreach (Transform poule in ennemis) {
-            Object.Destroy(poule.gameObject);
+        foreach (Transform p in ennemis) {
+            Object.Destroy(p.gameObject);
         }
-        foreach (Transform trap in Traps) {
-            Object.Destroy(trap.gameObject);
+        foreach (Transform t in Traps) {
+            Object.Destroy(t.gameObject);
         }
     }
 
@@ -148,7 +147,7 @@ public class levelManager : MonoBehaviour {
         p.Rotate(-90,0,0);
         p.Rotate(0,UnityEngine.Random.Range(0,36)*10,0,Space.World);
         p.GetComponent<chickManager>().group = group;
-        p.GetComponent<chickManager>().clever = (type=='c') ? true:false;
+        p.GetComponent<chickManager>().clever = type=='c';
         // Init runs only after group and clever are set.
         p.GetComponent<chickManager>().Init();
         p.parent = ennemis;
