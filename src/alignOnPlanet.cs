@@ -28,7 +28,7 @@ public class alignOnPlanet : MonoBehaviour {
     private Vector3 GetNearestMeshVertice(Vector3 point) {
         Mesh m = planet.GetComponent<MeshFilter>().mesh;
         float sqrMin = Mathf.Infinity;
-        Vector3 shortestLength = new Vector3(0, 0, 0);
+        Vector3 nearest = Vector3.zero;
         foreach (var v in m.vertices) {
             // Vertices are mapped to world space with this object's transform, not the planet's,
             // and the result is mapped the same way.
@@ -36,10 +36,10 @@ public class alignOnPlanet : MonoBehaviour {
             var sqrMagnitude = delta.sqrMagnitude;
             if (sqrMagnitude < sqrMin) {
                 sqrMin = sqrMagnitude;
-                shortestLength = v;
+                nearest = v;
 
             }
         }
-        return shortestLength;
+        return nearest;
     }
 }

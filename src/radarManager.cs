@@ -43,17 +43,17 @@ public class radarManager : MonoBehaviour {
     Vector3 nearestChicken = Vector3.zero;
     public Vector3 GetNearestChickenPosition(Vector3 point) {
         float sqrMin = Mathf.Infinity;
-        Vector3 shortestLength = new Vector3(0, 0, 0);
+        Vector3 nearest = Vector3.zero;
         foreach (Transform chicken in ChickenList) {
             var delta = point - chicken.position;
             var sqrMagnitude = delta.sqrMagnitude;
             if (sqrMagnitude < sqrMin) {
                 sqrMin = sqrMagnitude;
-                shortestLength = chicken.position;
+                nearest = chicken.position;
 
             }
         }
         // Returns Vector3.zero when ChickenList has no children.
-        return shortestLength;
+        return nearest;
     }
 }

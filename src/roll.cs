@@ -119,20 +119,20 @@ public class roll : MonoBehaviour {
     /// (Planet vertices)
     private Vector3 GetNearestMeshVertice(Vector3 point) {
         float sqrMin = Mathf.Infinity;
-        Vector3 shortestLength = new Vector3(0, 0, 0);
+        Vector3 nearest = Vector3.zero;
         foreach (var v in PlanetVertices) {
             var delta = point - transform.TransformPoint(v);
             var sqrMagnitude = delta.sqrMagnitude;
             if (sqrMagnitude < sqrMin) {
                 sqrMin = sqrMagnitude;
-                shortestLength = v;
+                nearest = v;
 
             }
         }
         // sqrMin is a squared distance. With 0.2, the nearest vertex must lie within about 0.447
         // units.
         if (sqrMin > rotateColliderMaxDistance) GameManager.overLimit();
-        return shortestLength;
+        return nearest;
     }
 
     /// Planet rotating base on specified angle
