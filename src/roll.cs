@@ -71,7 +71,7 @@ public class roll : MonoBehaviour {
             SetRotateColliderPosition();
             Rotate();
             if (Input.GetAxis("Horizontal") != 0) {
-                getDirectionFormInput();
+                getDirectionFromInput();
             }
         }
     }
@@ -142,10 +142,10 @@ public class roll : MonoBehaviour {
         // keeps it going until the heading is within 0.1 degrees, on either side of 0 or 360.
         GameManager.IsPlanetRotating = !IsNear(rb.rotation.eulerAngles.y, NextRotationAngle, 0.1f) && !IsNear(rb.rotation.eulerAngles.y, NextRotationAngle + 360, 0.1f);
         if (GameManager.IsPlanetRotating && (GameManager.IsRotateAvailable || IsRotating)) {
-            Quaternion desitinationRotation = Quaternion.Euler(rb.rotation.eulerAngles.x, NextRotationAngle, rb.rotation.eulerAngles.z);
+            Quaternion destinationRotation = Quaternion.Euler(rb.rotation.eulerAngles.x, NextRotationAngle, rb.rotation.eulerAngles.z);
             // Closes a fixed fraction of the remaining angle each step. At rotationSpeed 8 with a
             // 0.02 s step, that is 16 percent.
-            rb.rotation = Quaternion.Lerp(rb.rotation, desitinationRotation, Time.deltaTime * rotationSpeed);
+            rb.rotation = Quaternion.Lerp(rb.rotation, destinationRotation, Time.deltaTime * rotationSpeed);
             IsRotating = true;
         }
         else {
@@ -189,7 +189,7 @@ public class roll : MonoBehaviour {
     }
 
     /// Get the value of the horizontal axis input (left or right)
-    private void getDirectionFormInput() {
+    private void getDirectionFromInput() {
         GameManager.PlanetRotatingDirection = Input.GetAxis("Horizontal");
         // A new target is taken only when no turn is running, so holding a key cannot queue extra
         // 90-degree steps.

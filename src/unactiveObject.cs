@@ -16,13 +16,13 @@ public class unactiveObject : MonoBehaviour {
             foreach (Transform child in transform) {
                 // A child shows only above minY and beyond maxZ. Nothing is re-enabled while
                 // optimizeRendering is off.
-                bool shouldBeEnnabled = child.position.y > minY && child.position.z > maxZ;
+                bool shouldBeEnabled = child.position.y > minY && child.position.z > maxZ;
                 var mr = child.GetComponent<MeshRenderer>();
-                if (mr) mr.enabled = shouldBeEnnabled;
+                if (mr) mr.enabled = shouldBeEnabled;
                 else
                     foreach (Transform child2 in child) {
                         var smr = child2.GetComponent<SkinnedMeshRenderer>();
-                        if (smr) smr.enabled = shouldBeEnnabled;
+                        if (smr) smr.enabled = shouldBeEnabled;
                     }
             }
         }
