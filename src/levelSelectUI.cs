@@ -73,9 +73,9 @@ public class levelSelectUI : MonoBehaviour
 			{
 				for(int j =0; j<8;j++)
 				{
-					bool completedLevel = isLevelCompleted(levelCounter);
+					bool unlockedLevel = isLevelUnlocked(levelCounter);
 					GUIStyle levelStyle;
-					if (completedLevel)
+					if (unlockedLevel)
 							levelStyle = UISkin.GetStyle("checkUnLock");
 					else
 						levelStyle =  UISkin.GetStyle("checklock");
@@ -84,7 +84,7 @@ public class levelSelectUI : MonoBehaviour
 														" ",
 													   levelStyle); 
 					// Locked buttons still register clicks, but they load nothing.
-					if(UICheckLevel[levelCounter] && completedLevel)
+					if(UICheckLevel[levelCounter] && unlockedLevel)
 							loadLevel(levelCounter+1);
 					
 					
@@ -117,7 +117,7 @@ public class levelSelectUI : MonoBehaviour
 
 
 
-	bool isLevelCompleted(int l)
+	bool isLevelUnlocked(int l)
 	{
 		int levelcompleted =PlayerPrefs.GetInt("levelCompleted");
 		// Index 0 is always unlocked. Any other index is unlocked up to the stored
