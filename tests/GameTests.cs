@@ -7,8 +7,8 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of shared/JOBS.md, on the example's scenes and the stand-in's frame loop.</summary>
-public class JobTests {
+/// <summary>The game played on the example's scenes and the stand-in's frame loop.</summary>
+public class GameTests {
     static Transform Find(string name) { return GameObject.Find(name).transform; }
     static Transform[] Children(string parent) { return Find(parent).Cast<Transform>().ToArray(); }
     static roll Planet => Find("planet").GetComponent<roll>();
@@ -17,6 +17,8 @@ public class JobTests {
     /// <summary>Starts a level; a still planet keeps the contact point where it is.</summary>
     static void Start(int level, bool still = true) {
         GameManager.Level = level;
+        // Static, so a test that ends on a turn zone would leave it on for the next.
+        GameManager.IsRotateAvailable = false;
         Program.Start("planet2");
         Program.Do("run 1");
         if (still) Planet.speed = 0;
@@ -196,7 +198,7 @@ public class JobTests {
         hen.position = radar.position + new Vector3(0, 0, 0.5f);
         Program.Do("run 1");
         Assert.False(radar.GetComponent<MeshRenderer>().enabled);
-        hen.position = new Vector3(0, 0, 0);
+        hen.position = Vector3.zero;
         Program.Do("run 1");
         Assert.True(radar.GetComponent<MeshRenderer>().enabled);
         levelManager.wipeLevel();
