@@ -12,7 +12,8 @@ public class followPlanetRotationY : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Rotate is relative, so each frame adds only the change of the planet's Y angle.
-        transform.Rotate(0, planet.rotation.eulerAngles.y - planetY, 0);
-        planetY = planet.rotation.eulerAngles.y;
+        float y = planet.rotation.eulerAngles.y;
+        transform.Rotate(0, y - planetY, 0);
+        planetY = y;
 	}
 }
